@@ -96,6 +96,9 @@ public class AdCallerScript : MonoBehaviour {
 		Chartboost.cacheInterstitial(CBLocation.Default);
 		HZInterstitialAd.Fetch();
 		HZVideoAd.Fetch();
+		if(displayBanner){
+			RequestBanner();
+		}
 
 		// if there is a launch ad, show it after 3 seconds
 		if(launchAd){

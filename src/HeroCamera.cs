@@ -23,7 +23,12 @@ public class HeroCamera : MonoBehaviour
 	/// <summary>
 	/// Offset of the aiming point from her centre line, so the aim ray clears her own body.
 	/// </summary>
-	public Vector3 shoulder = new Vector3 (0.5f, 0, 0);
+	public Vector3 shoulder = new Vector3 (0.5f, 0.2f, 0);
+	/// <summary>
+	/// How far ahead of her the camera looks, so from the shoulder the screen centre still falls on
+	/// her line of fire.
+	/// </summary>
+	public float aimDistance = 15;
 	private Transform mafiaCamera;
 	private Quaternion heading = Quaternion.identity;
 	private Vector3 camPoint;
@@ -69,7 +74,8 @@ public class HeroCamera : MonoBehaviour
 			mafiaCamera = GameObject.FindGameObjectWithTag ("MafiaCamera").transform;
 		}
 
-		mafiaCamera.rotation = heading;
-		mafiaCamera.position = transform.position + Vector3.up * heroHeight + heading * (camPoint - Vector3.forward * desDist);
+		Vector3 pivot = transform.position + Vector3.up * heroHeight;
+		mafiaCamera.position = pivot + heading * (camPoint - Vector3.forward * desDist);
+		mafiaCamera.rotation = Quaternion.LookRotation (pivot + heading * Vector3.forward * aimDistance - mafiaCamera.position);
 	}
 }

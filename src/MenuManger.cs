@@ -138,15 +138,15 @@ public class MenuManger : MonoBehaviour {
 
     }
     /// <summary>
-    /// Opens the level menu if Level1Cleared is 1, otherwise the Lock1 menu; an unset key reads as
-    /// 0 and so counts as locked.
+    /// Opens the level menu if Level2lock (written when level 1 is cleared) is 1, otherwise the
+    /// Lock1 menu; an unset key reads as 0 and so counts as locked.
     /// </summary>
     public void Show_level_lock1(Menu menu)
     {
         if (CurrentMenu != null)
         {
 
-            if (PlayerPrefs.GetInt("Level1Cleared") == 1)
+            if (PlayerPrefs.GetInt("Level2lock") == 1)
 
             {
                 CurrentMenu = menu;
@@ -166,7 +166,7 @@ public class MenuManger : MonoBehaviour {
         if (CurrentMenu != null)
         {
 
-            if (PlayerPrefs.GetInt("Level2Cleared") == 1)
+            if (PlayerPrefs.GetInt("Level3lock") == 1)
 
             {
                 CurrentMenu = menu;
@@ -186,7 +186,7 @@ public class MenuManger : MonoBehaviour {
         if (CurrentMenu != null)
         {
 
-            if (PlayerPrefs.GetInt("Level3Cleared") == 1)
+            if (PlayerPrefs.GetInt("Level4lock") == 1)
 
             {
                 CurrentMenu = menu;
@@ -206,7 +206,7 @@ public class MenuManger : MonoBehaviour {
         if (CurrentMenu != null)
         {
 
-            if (PlayerPrefs.GetInt("Level4Cleared") == 1)
+            if (PlayerPrefs.GetInt("Level5lock") == 1)
 
             {
                 CurrentMenu = menu;
@@ -387,19 +387,19 @@ public class MenuManger : MonoBehaviour {
     }
     void level2load()
     {
-        Application.LoadLevel("level2_zombie");
+        Application.LoadLevel("Level2");
     }
     void level3load()
     {
-        Application.LoadLevel("level3_zombie");
+        Application.LoadLevel("Level3");
     }
     void level4load()
     {
-        Application.LoadLevel("level4_zombie");
+        Application.LoadLevel("Level4");
     }
     void level5load()
     {
-        Application.LoadLevel("level5_zombie");
+        Application.LoadLevel("Level5");
     }
 
     /// <summary>

@@ -87,6 +87,11 @@ namespace UnityEngine
 			return null;
 		}
 
+		public T[] GetComponents<T> () where T : class
+		{
+			return components.FindAll (c => c is T).ConvertAll (c => c as T).ToArray ();
+		}
+
 		public T GetComponentInChildren<T> () where T : class
 		{
 			T found = GetComponent<T> ();
