@@ -192,6 +192,7 @@ public class LevelTests : Play
 	{
 		Start ("Level1", "wait 0.5");
 		GameObject dead = Gangsters [0], gun = dead.GetComponent<EnemeyAI> ().gun;
+		var seen = new System.Collections.Generic.HashSet<GameObject> (Gangsters);
 		dead.GetComponentInChildren<HealthBar> ().HealthReduce ();
 		Assert.False (dead.GetComponentInChildren<HealthBar> ().stopHitting);
 		KillGangsters ();
@@ -207,7 +208,6 @@ public class LevelTests : Play
 		Transform point = fresh.GetComponent<EnemeyAI> ().attackPoints [0];
 		Assert.True (Vector3.Distance (fresh.transform.position, point.position) <= 3.01f);
 		Assert.True (Vector3.Dot (fresh.transform.forward, (Girl.position - fresh.transform.position).normalized) > 0.99f);
-		var seen = new System.Collections.Generic.HashSet<GameObject> { dead };
 		for (int i = 0; i < 40; i++) {
 			seen.UnionWith (Gangsters);
 			KillGangsters ();
