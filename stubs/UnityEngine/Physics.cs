@@ -139,21 +139,26 @@ namespace UnityEngine
 						// A static collider stops the body where it was.
 						go.transform.position = before;
 						body.velocity = Vector3.zero;
-						touching.Add ((own, other));
+						touching.Add (Pair (own, other));
 					}
 			}
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders [i], b = colliders [j];
 					if ((Moving (a) || Moving (b)) && a.gameObject != b.gameObject && a.Overlaps (b))
-						touching.Add ((a, b));
+						touching.Add (Pair (a, b));
 				}
 			foreach (var pair in touching)
-				if (!contacts.Contains (pair) && !contacts.Contains ((pair.Item2, pair.Item1))) {
+				if (!contacts.Contains (pair)) {
 					Notify (pair.Item1, pair.Item2);
 					Notify (pair.Item2, pair.Item1);
 				}
 			contacts = touching;
+		}
+
+		static (Collider, Collider) Pair (Collider a, Collider b)
+		{
+			return a.GetHashCode () < b.GetHashCode () ? (a, b) : (b, a);
 		}
 
 		static void Notify (Collider self, Collider other)
