@@ -108,6 +108,10 @@ public class LevelTests : Play
 		Do ("wait 2");
 		Vector3 shoulder = Obj ("MafiaCamera").transform.position - Girl.position;
 		Assert.True (shoulder.z > -0.5f && shoulder.x > 0.4f);
+		Assert.Contains ("crosshair", Screen);
+		Input.mouseHeld = false;
+		Do ("wait 1");
+		Assert.DoesNotContain ("crosshair", Screen);
 	}
 
 	[Fact]
@@ -141,7 +145,8 @@ public class LevelTests : Play
 	[Fact]
 	public void Job18_GrenadeChargesThrowsAndKillsGangstersInReach ()
 	{
-		Start ("Level2", "wait 1", "hold G 1");
+		// A half charge lands short of the nearer gangster, but within reach.
+		Start ("Level2", "wait 1", "hold G 0.5");
 		Assert.Equal (4, PlayerPrefs.GetInt ("GrenadeCount"));
 		Assert.False (Gangsters [0].GetComponentInChildren<HealthBar> ().stopHitting);
 		Do ("wait 2.2");

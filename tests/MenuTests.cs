@@ -23,6 +23,8 @@ public class MenuTests : Play
 		// Each tap flips Sound once, though both toggles are drawn at the same place.
 		Do ("tap 0.7 0.3");
 		Assert.Equal (0, PlayerPrefs.GetInt ("Sound"));
+		Do ("tap 0.7 0.3");
+		Assert.Equal (1, PlayerPrefs.GetInt ("Sound"));
 		Do ("tap 0.7 0.45");
 		Assert.Equal (1, PlayerPrefs.GetInt ("Music"));
 		Do ("tap 0.85 0.93", "tap 0.5 0.4", "tap 0.7 0.4", "tap 0.85 0.4");
