@@ -25,16 +25,12 @@ namespace UnityEngine
 		public static bool mouseHeld;
 		static readonly HashSet<KeyCode> was = new HashSet<KeyCode> ();
 		static bool mouseWas;
-		static Vector3 mouse;
 		static Vector2 pressedAt;
 
 		/// <summary>Pixels from the screen's bottom-left corner, as in Unity.</summary>
-		public static Vector3 mousePosition {
-			get { return mouse; }
-			set { mouse = value; }
-		}
+		public static Vector3 mousePosition { get; set; }
 
-		internal static Vector2 guiMouse { get { return new Vector2 (mouse.x, Screen.height - mouse.y); } }
+		internal static Vector2 guiMouse { get { return new Vector2 (mousePosition.x, Screen.height - mousePosition.y); } }
 		internal static Vector2 guiPressedAt { get { return new Vector2 (pressedAt.x, Screen.height - pressedAt.y); } }
 		static bool mouseNow;
 		static readonly HashSet<KeyCode> now = new HashSet<KeyCode> ();
@@ -48,7 +44,7 @@ namespace UnityEngine
 			mouseWas = mouseNow;
 			mouseNow = mouseHeld;
 			if (GetMouseButtonDown (0))
-				pressedAt = mouse;
+				pressedAt = mousePosition;
 		}
 
 		public static bool GetKey (KeyCode key) { return now.Contains (key); }

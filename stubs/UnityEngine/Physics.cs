@@ -92,10 +92,10 @@ namespace UnityEngine
 		static readonly Vector3 gravity = new Vector3 (0, -9.81f, 0);
 		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)> ();
 
-		static List<Collider> Colliders ()
+		static List<Collider> Colliders (List<GameObject> live)
 		{
 			var list = new List<Collider> ();
-			foreach (GameObject go in Engine.Live ())
+			foreach (GameObject go in live)
 				foreach (Component c in go.components)
 					if (c is Collider col && col.enabled)
 						list.Add (col);
@@ -114,14 +114,15 @@ namespace UnityEngine
 			float dt = Time.deltaTime;
 			if (dt <= 0)
 				return;
-			foreach (GameObject go in Engine.Live ()) {
+			List<GameObject> live = Engine.Live ();
+			foreach (GameObject go in live) {
 				NavMeshAgent agent = go.GetComponent<NavMeshAgent> ();
 				if (agent != null && agent.enabled)
 					agent.Walk ();
 			}
-			List<Collider> colliders = Colliders ();
+			List<Collider> colliders = Colliders (live);
 			var touching = new HashSet<(Collider, Collider)> ();
-			foreach (GameObject go in Engine.Live ()) {
+			foreach (GameObject go in live) {
 				Rigidbody body = go.GetComponent<Rigidbody> ();
 				if (body == null || body.isKinematic)
 					continue;
@@ -181,7 +182,7 @@ namespace UnityEngine
 			hitInfo = new RaycastHit ();
 			Vector3 d = direction.normalized;
 			float best = maxDistance;
-			foreach (Collider c in Colliders ()) {
+			foreach (Collider c in Colliders (Engine.Live ())) {
 				Vector3 lo = c.transform.position + c.center - c.extents, hi = c.transform.position + c.center + c.extents;
 				float near = 0, far = float.MaxValue;
 				bool inside = true, miss = false;
