@@ -97,6 +97,8 @@ public static class Host
 		case "show":
 			GameObject shown = Named (a [1]);
 			Console.WriteLine ("  " + shown.name + " at " + shown.transform.position + (shown.activeInHierarchy ? " active" : " inactive") + ": " + string.Join (", ", shown.GetComponents<Behaviour> ().Select (b => b.GetType ().Name + (b.enabled ? "" : " (off)"))));
+			if (shown.GetComponent<AudioSource> () != null)
+				Console.WriteLine ("  played: " + string.Join (", ", shown.GetComponent<AudioSource> ().played));
 			break;
 		default:
 			Console.WriteLine ("unknown command: " + line);

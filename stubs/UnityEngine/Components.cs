@@ -59,15 +59,14 @@ namespace UnityEngine
 	{
 		/// <summary>The clips played, for the host to tell.</summary>
 		public readonly List<string> played = new List<string> ();
-		public bool isPlaying;
 
 		public void PlayOneShot (AudioClip clip, float volumeScale)
 		{
 			played.Add (clip == null ? "(none)" : clip.name);
-			isPlaying = true;
 		}
 
-		public void Stop () { isPlaying = false; }
+		/// <summary>One-shots play out at once here, so there is nothing left to stop.</summary>
+		public void Stop () { }
 	}
 
 	public static class AudioListener
