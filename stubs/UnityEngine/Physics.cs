@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (not Unity itself): rigidbodies, axis-aligned box colliders,
-// collision messages, raycasts and a straight-line NavMeshAgent.
+// collision messages, raycasts (which meet a capsule as the upright capsule it is) and a
+// straight-line NavMeshAgent.
 using System;
 using System.Collections.Generic;
 
@@ -33,6 +34,29 @@ namespace UnityEngine
 		public Vector3 center;
 		internal virtual Vector3 extents { get { return Vector3.zero; } }
 
+		/// <summary>How far along the ray (unit direction d) it first meets the collider's box; infinity if it misses or starts inside.</summary>
+		internal virtual float Hit (Vector3 origin, Vector3 d)
+		{
+			Vector3 lo = transform.position + center - extents, hi = transform.position + center + extents;
+			float near = 0, far = float.MaxValue;
+			bool inside = true;
+			float[] o = { origin.x, origin.y, origin.z }, dir = { d.x, d.y, d.z }, l = { lo.x, lo.y, lo.z }, h = { hi.x, hi.y, hi.z };
+			for (int k = 0; k < 3; k++) {
+				inside &= o [k] > l [k] && o [k] < h [k];
+				if (Math.Abs (dir [k]) < 1e-8) {
+					if (o [k] < l [k] || o [k] > h [k])
+						return float.PositiveInfinity;
+					continue;
+				}
+				float t1 = (l [k] - o [k]) / dir [k], t2 = (h [k] - o [k]) / dir [k];
+				near = Math.Max (near, Math.Min (t1, t2));
+				far = Math.Min (far, Math.Max (t1, t2));
+				if (near > far)
+					return float.PositiveInfinity;
+			}
+			return inside ? float.PositiveInfinity : near;
+		}
+
 		internal bool Overlaps (Collider other)
 		{
 			Vector3 a = transform.position + center, b = other.transform.position + other.center;
@@ -52,6 +76,31 @@ namespace UnityEngine
 		public float radius = 0.5f;
 		public float height = 2;
 		internal override Vector3 extents { get { return new Vector3 (radius, height / 2, radius); } }
+
+		/// <summary>The ray against the upright capsule: radius around the centre line, round at both ends.</summary>
+		internal override float Hit (Vector3 origin, Vector3 d)
+		{
+			Vector3 c = transform.position + center, o = origin - c;
+			float half = Math.Max (0, height / 2 - radius);
+			Vector3 axis = new Vector3 (0, Mathf.Clamp (o.y, -half, half), 0);
+			if ((o - axis).magnitude < radius)
+				return float.PositiveInfinity;
+			float t = Root (d.x * d.x + d.z * d.z, o.x * d.x + o.z * d.z, o.x * o.x + o.z * o.z - radius * radius);
+			float best = Math.Abs (o.y + d.y * t) <= half ? t : float.PositiveInfinity;
+			foreach (float end in new[] { -half, half }) {
+				Vector3 e = o - new Vector3 (0, end, 0);
+				best = Math.Min (best, Root (1, Vector3.Dot (e, d), Vector3.Dot (e, e) - radius * radius));
+			}
+			return best;
+		}
+
+		/// <summary>The first t ≥ 0 with a t² + 2 b t + c = 0, or infinity.</summary>
+		static float Root (float a, float b, float c)
+		{
+			float disc = b * b - a * c;
+			float t = a < 1e-8 || disc < 0 ? -1 : (-b - (float)Math.Sqrt (disc)) / a;
+			return t >= 0 ? t : float.PositiveInfinity;
+		}
 	}
 
 	public class Collision
@@ -128,8 +177,11 @@ namespace UnityEngine
 					continue;
 				body.velocity = body.velocity + (body.useGravity ? gravity * dt : Vector3.zero) + body.force * (dt / body.mass);
 				body.force = Vector3.zero;
-				if ((body.constraints & RigidbodyConstraints.FreezePosition) == RigidbodyConstraints.FreezePosition)
+				if ((body.constraints & RigidbodyConstraints.FreezePosition) == RigidbodyConstraints.FreezePosition) {
+					// A frozen body keeps no speed.
+					body.velocity = Vector3.zero;
 					continue;
+				}
 				Vector3 before = go.transform.position;
 				go.transform.position = before + body.velocity * dt;
 				Collider own = go.GetComponent<Collider> ();
@@ -183,22 +235,8 @@ namespace UnityEngine
 			Vector3 d = direction.normalized;
 			float best = maxDistance;
 			foreach (Collider c in Colliders (Engine.Live ())) {
-				Vector3 lo = c.transform.position + c.center - c.extents, hi = c.transform.position + c.center + c.extents;
-				float near = 0, far = float.MaxValue;
-				bool inside = true, miss = false;
-				float[] o = { origin.x, origin.y, origin.z }, dir = { d.x, d.y, d.z }, l = { lo.x, lo.y, lo.z }, h = { hi.x, hi.y, hi.z };
-				for (int k = 0; k < 3 && !miss; k++) {
-					inside &= o [k] > l [k] && o [k] < h [k];
-					if (Math.Abs (dir [k]) < 1e-8) {
-						miss = o [k] < l [k] || o [k] > h [k];
-						continue;
-					}
-					float t1 = (l [k] - o [k]) / dir [k], t2 = (h [k] - o [k]) / dir [k];
-					near = Math.Max (near, Math.Min (t1, t2));
-					far = Math.Min (far, Math.Max (t1, t2));
-					miss = near > far;
-				}
-				if (!miss && !inside && near <= best) {
+				float near = c.Hit (origin, d);
+				if (near <= best) {
 					best = near;
 					hitInfo = new RaycastHit { collider = c, distance = near, point = origin + d * near };
 				}
