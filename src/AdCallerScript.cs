@@ -311,7 +311,7 @@ public class AdCallerScript : MonoBehaviour {
 			
 		case 4:
 			Debug.Log("Show Heyzap video ad");
-			if(!showUnity() && !showChartboost() && !showHeyzapInterAd() && !showAdmob()){
+			if(!showHeyzapVideo() && !showUnity() && !showChartboost() && !showHeyzapInterAd() && !showAdmob()){
 			}
 			break;
 			

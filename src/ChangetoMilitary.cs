@@ -267,7 +267,7 @@ public class ChangetoMilitary : MonoBehaviour
 				stopShooting = true;
 				anim.ForceStateNormalizedTime (0);
 
-				if (crouch) {
+				if (!crouch) {
 
 					anim.SetFloat ("Speed", 1);
 					anim.SetFloat ("Crouch", -1f);

@@ -1,5 +1,6 @@
-// Stand-in for the Heyzap ads SDK: no network. Started with an empty publisher id it never fills;
-// otherwise Fetch makes one ad ready and Show uses it up. No rewarded ad is ever fetched.
+// Stand-in for the Heyzap ads SDK: no network. Started with a publisher id it has one ad of each
+// kind: the first Fetch makes it ready, Show uses it up, and no later Fetch brings another until the
+// next Start. Started with an empty id it never fills. No rewarded ad is ever fetched.
 using UnityEngine;
 
 namespace Heyzap
@@ -7,15 +8,15 @@ namespace Heyzap
 	public static class HeyzapAds
 	{
 		public const int FLAG_NO_OPTIONS = 0;
-		internal static bool started;
 
-		public static void Start (string publisherId, int options) { started = !string.IsNullOrEmpty (publisherId); }
+		public static void Start (string publisherId, int options) { HZInterstitialAd.stock = HZVideoAd.stock = !string.IsNullOrEmpty (publisherId); }
 	}
 
 	public static class HZInterstitialAd
 	{
+		internal static bool stock;
 		static bool ready;
-		public static void Fetch () { ready = HeyzapAds.started; }
+		public static void Fetch () { ready |= stock; stock = false; }
 		public static bool IsAvailable () { return ready; }
 
 		public static void Show ()
@@ -28,8 +29,9 @@ namespace Heyzap
 
 	public static class HZVideoAd
 	{
+		internal static bool stock;
 		static bool ready;
-		public static void Fetch () { ready = HeyzapAds.started; }
+		public static void Fetch () { ready |= stock; stock = false; }
 		public static bool IsAvailable () { return ready; }
 
 		public static void Show ()
