@@ -19,6 +19,8 @@ public static class Host
 		}
 		Engine.quit = false;
 		Engine.Load (scene);
+		// The scene's first frame, as Unity shows it on load.
+		Engine.Frame ();
 	}
 
 	public static void Run (TextReader commands)
@@ -26,6 +28,8 @@ public static class Host
 		string line;
 		while (!Engine.quit && (line = commands.ReadLine ()) != null)
 			Command (line);
+		// Unity saves PlayerPrefs when the player quits.
+		PlayerPrefs.Save ();
 	}
 
 	static void Frames (float seconds, Action<float> each = null)
@@ -95,10 +99,18 @@ public static class Host
 				Console.WriteLine ("  " + pref.Key + " = " + pref.Value);
 			break;
 		case "show":
-			GameObject shown = Named (a [1]);
+			GameObject shown = Named (string.Join (" ", a.Skip (1)));
+			if (shown == null) {
+				Console.WriteLine ("no object " + string.Join (" ", a.Skip (1)));
+				break;
+			}
 			Console.WriteLine ("  " + shown.name + " at " + shown.transform.position + (shown.activeInHierarchy ? " active" : " inactive") + ": " + string.Join (", ", shown.GetComponents<Behaviour> ().Select (b => b.GetType ().Name + (b.enabled ? "" : " (off)"))));
 			if (shown.GetComponent<AudioSource> () != null)
 				Console.WriteLine ("  played: " + string.Join (", ", shown.GetComponent<AudioSource> ().played));
+			if (shown.GetComponent<UnityEngine.UI.Text> () != null)
+				Console.WriteLine ("  text: " + shown.GetComponent<UnityEngine.UI.Text> ().text);
+			if (shown.GetComponent<Animator> () != null)
+				Console.WriteLine ("  animator: " + string.Join (", ", shown.GetComponent<Animator> ().parameters.Keys.Cast<string> ().OrderBy (k => k).Select (k => k + " = " + shown.GetComponent<Animator> ().parameters [k])));
 			break;
 		default:
 			Console.WriteLine ("unknown command: " + line);

@@ -43,7 +43,8 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		Hashtable parameters = new Hashtable ();
+		/// <summary>The parameters set so far, by name, for the host to tell.</summary>
+		public readonly Hashtable parameters = new Hashtable ();
 		/// <summary>The controller data: which state the parameters put the base layer in.</summary>
 		public Func<Animator, string> controller = a => "Idle";
 
