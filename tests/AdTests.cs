@@ -1,7 +1,5 @@
 // Jobs 28-31 of shared/jobs.md: ad start-up, configuration and serving.
-using System;
 using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
@@ -19,17 +17,6 @@ public class AdTests : Play
 		Assert.True (Heyzap.HZInterstitialAd.IsAvailable ());
 	}
 
-	static Process Launch (string dll, string args, string proxy = null)
-	{
-		var info = new ProcessStartInfo ("dotnet", Path.Combine (AppContext.BaseDirectory, dll) + " " + args) {
-			RedirectStandardInput = true,
-			RedirectStandardOutput = true,
-			WorkingDirectory = AppContext.BaseDirectory
-		};
-		info.Environment ["http_proxy"] = proxy;
-		return Process.Start (info);
-	}
-
 	[Fact]
 	public void Job29_ServerReplyBecomesTheAdConfiguration ()
 	{
@@ -37,13 +24,9 @@ public class AdTests : Play
 		probe.Start ();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop ();
-		using (Process server = Launch ("AdConfigServer.dll", port.ToString ())) {
+		using (Process server = Launch ("AdConfigServer.dll", port.ToString (), null)) {
 			server.StandardOutput.ReadLine ();
-			Process game = Launch ("example.dll", "Ads", "http://127.0.0.1:" + port);
-			game.StandardInput.Write ("wait 3.5\ntap 0.6 0.1\nwait 0.1\n");
-			game.StandardInput.Close ();
-			string output = game.StandardOutput.ReadToEnd ();
-			game.WaitForExit ();
+			string output = Run ("Ads", "wait 3.5\ntap 0.6 0.1\nwait 0.1\n", "http://127.0.0.1:" + port);
 			Start ("Ads", "wait 0.1");
 			DB db = Get<DB> ("DB");
 			db.POST ("http://127.0.0.1:" + port + "/getdata/1001.php?ID=tps", new System.Collections.Generic.Dictionary<string, string> { { "game", "tps" } });
@@ -77,7 +60,7 @@ public class AdTests : Play
 		Do ("wait 3");
 		Assert.Contains ("Show Admob interstitial", Log);
 		Assert.Contains ("AdMob interstitial shown", Log);
-		Host.Start ("Ads");
+		Engine.Load ("Ads");
 		Get<AdCallerScript> ("AdCaller").displayBanner = false;
 		Do ("wait 0.1");
 		Assert.Equal (2, Log.Split ("AdMob banner shown").Length);

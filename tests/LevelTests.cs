@@ -1,4 +1,4 @@
-// Jobs 10-27 of shared/jobs.md: play in the level scenes.
+// Jobs 10-27 and 32 of shared/jobs.md: play in the level scenes.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -86,14 +86,15 @@ public class LevelTests : Play
 	[Fact]
 	public void Job14_CoverMovementWalksOrbitsAndFacesTheGangster ()
 	{
-		Start ("Level2", "wait 1", "tap 0.04 0.5", "wait 0.5");
+		// Pinned at cover for 20 s, she still walks off at rest.
+		Start ("Level2", "wait 20", "tap 0.04 0.5", "wait 0.5");
 		Assert.Equal (HeroCamera.CameraState.Orbit, Get<HeroCamera> ("GirlModel").camState);
 		Assert.True (Girl.position.x > 0.5f && Girl.position.x < 7);
 		Do ("wait 4");
 		Assert.True (Vector3.Distance (Girl.position, new Vector3 (8, 0, 0)) < 1);
 		Assert.Equal (HeroCamera.CameraState.ThirdPerson, Get<HeroCamera> ("GirlModel").camState);
 		Assert.True (Vector3.Dot (Girl.forward, (Gangsters [1].transform.position - Girl.position).normalized) > 0.99f);
-		Do ("key E", "wait 4");
+		Do ("wait 16", "key E", "wait 4");
 		Assert.True (Girl.position.magnitude < 1);
 	}
 
@@ -139,6 +140,11 @@ public class LevelTests : Play
 		Start ("Level2", "wait 1.5", "tap 0.7 0.9");
 		Assert.False (Get<CapsuleCollider> ("GirlModel").enabled);
 		Do ("wait 0.1", "tap 0.7 0.9");
+		Assert.True (Get<CapsuleCollider> ("GirlModel").enabled);
+		Do ("wait 1.5", "key C", "wait 0.1");
+		Assert.False (Get<CapsuleCollider> ("GirlModel").enabled);
+		Assert.Contains ("stand", Screen);
+		Do ("key C");
 		Assert.True (Get<CapsuleCollider> ("GirlModel").enabled);
 	}
 
@@ -285,5 +291,13 @@ public class LevelTests : Play
 		var point = new PigeonCoopToolkit.Effects.Trails.SmokeTrailPoint { RandomVec = new Vector3 (2, 4, 0) };
 		point.Update (0.5f);
 		Assert.Equal (new Vector3 (1, 2, 0).ToString (), point.Position.ToString ());
+	}
+
+	[Fact]
+	public void Job32_ProgressCarriesOverToTheNextStart ()
+	{
+		string directory = System.IO.Directory.CreateTempSubdirectory ().FullName;
+		Assert.Contains ("label (5)", Run ("Level1", "screen\nhold G 0.5\nwait 3\n", null, directory));
+		Assert.Contains ("label (4)", Run ("Level1", "screen\n", null, directory));
 	}
 }

@@ -1,5 +1,6 @@
 // Plays a scene through the example host, as a user would, and reads what it showed.
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -60,4 +61,28 @@ public abstract class Play : IDisposable
 	}
 
 	protected static bool Open (string panel) { return Get<Menu> (panel).isOpen; }
+
+	/// <summary>Starts a built program as its own process, in the directory given, else a fresh one.</summary>
+	protected static Process Launch (string dll, string args, string proxy, string directory = null)
+	{
+		var info = new ProcessStartInfo ("dotnet", Path.Combine (AppContext.BaseDirectory, dll) + " " + args) {
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+			WorkingDirectory = directory ?? Directory.CreateTempSubdirectory ().FullName
+		};
+		info.Environment ["http_proxy"] = proxy;
+		return Process.Start (info);
+	}
+
+	/// <summary>Runs the example host on the scene with the commands, to its end; returns what it printed.</summary>
+	protected static string Run (string scene, string commands, string proxy, string directory = null)
+	{
+		using (Process game = Launch ("example.dll", scene, proxy, directory)) {
+			game.StandardInput.Write (commands);
+			game.StandardInput.Close ();
+			string output = game.StandardOutput.ReadToEnd ();
+			game.WaitForExit ();
+			return output;
+		}
+	}
 }

@@ -30,14 +30,11 @@ public class RuleTests : Play
 	[Fact]
 	public void AdFallsBackAlongItsChainAndZeroShowsNone ()
 	{
-		Start ("Ads", "wait 0.1");
-		Heyzap.HeyzapAds.Start ("", 0);
-		Heyzap.HZInterstitialAd.Fetch ();
-		Heyzap.HZVideoAd.Fetch ();
-		PlayerPrefs.SetInt ("Pause", 1);
-		Do ("wait 0.1");
-		Assert.Contains ("Chartboost interstitial shown", Log);
-		Assert.DoesNotContain ("Heyzap interstitial shown", Log);
+		Start ("Ads", "wait 0.1", "tap 0.1 0.9", "wait 0.05");
+		Assert.Contains ("Heyzap video shown", Log);
+		Assert.DoesNotContain ("Unity Ads video shown", Log);
+		Do ("tap 0.1 0.9", "wait 0.05");
+		Assert.Contains ("Unity Ads video shown", Log);
 		PlayerPrefs.SetString ("onPause", "0");
 		PlayerPrefs.SetInt ("Pause", 1);
 		int shown = Log.Split ("shown").Length;
@@ -76,5 +73,15 @@ public class RuleTests : Play
 		Assert.True (MenuManager.levelCleared);
 		Assert.Contains ("levelCompleteDialogue", Screen);
 		Assert.DoesNotContain ("next", Screen);
+	}
+
+	[Fact]
+	public void HerShotsTurnedEitherWayNeverHitHerself ()
+	{
+		Start ("Level1", "wait 3", "hold A 0.6", "touch 0.91 0.89 1");
+		Assert.DoesNotContain ("] GirlModel\n", Log);
+		Start ("Level1", "wait 3", "hold D 1.1", "touch 0.91 0.89 3");
+		Assert.DoesNotContain ("] GirlModel\n", Log);
+		Assert.Contains ("] Gangster2(Clone)\n", Log);
 	}
 }
