@@ -99,9 +99,10 @@ public static class Host
 				Console.WriteLine ("  " + pref.Key + " = " + pref.Value);
 			break;
 		case "show":
-			GameObject shown = Named (string.Join (" ", a.Skip (1)));
+			string name = string.Join (" ", a.Skip (1));
+			GameObject shown = Named (name);
 			if (shown == null) {
-				Console.WriteLine ("no object " + string.Join (" ", a.Skip (1)));
+				Console.WriteLine ("no object " + name);
 				break;
 			}
 			Console.WriteLine ("  " + shown.name + " at " + shown.transform.position + (shown.activeInHierarchy ? " active" : " inactive") + ": " + string.Join (", ", shown.GetComponents<Behaviour> ().Select (b => b.GetType ().Name + (b.enabled ? "" : " (off)"))));
@@ -109,8 +110,9 @@ public static class Host
 				Console.WriteLine ("  played: " + string.Join (", ", shown.GetComponent<AudioSource> ().played));
 			if (shown.GetComponent<UnityEngine.UI.Text> () != null)
 				Console.WriteLine ("  text: " + shown.GetComponent<UnityEngine.UI.Text> ().text);
-			if (shown.GetComponent<Animator> () != null)
-				Console.WriteLine ("  animator: " + string.Join (", ", shown.GetComponent<Animator> ().parameters.Keys.Cast<string> ().OrderBy (k => k).Select (k => k + " = " + shown.GetComponent<Animator> ().parameters [k])));
+			Animator animator = shown.GetComponent<Animator> ();
+			if (animator != null)
+				Console.WriteLine ("  animator: " + string.Join (", ", animator.parameters.Keys.Cast<string> ().OrderBy (k => k).Select (k => k + " = " + animator.parameters [k])));
 			break;
 		default:
 			Console.WriteLine ("unknown command: " + line);

@@ -9,37 +9,40 @@ namespace Heyzap
 	{
 		public const int FLAG_NO_OPTIONS = 0;
 
-		public static void Start (string publisherId, int options) { HZInterstitialAd.stock = HZVideoAd.stock = !string.IsNullOrEmpty (publisherId); }
+		public static void Start (string publisherId, int options) { HZInterstitialAd.ad.stock = HZVideoAd.ad.stock = !string.IsNullOrEmpty (publisherId); }
+	}
+
+	/// <summary>One kind of ad: the stock that Start gives, readied by Fetch and used up by Show.</summary>
+	class AdKind
+	{
+		readonly string name;
+		internal bool stock, ready;
+
+		internal AdKind (string name) { this.name = name; }
+		internal void Fetch () { ready |= stock; stock = false; }
+
+		internal void Show ()
+		{
+			if (ready)
+				Debug.Log ("Heyzap " + name + " shown");
+			ready = false;
+		}
 	}
 
 	public static class HZInterstitialAd
 	{
-		internal static bool stock;
-		static bool ready;
-		public static void Fetch () { ready |= stock; stock = false; }
-		public static bool IsAvailable () { return ready; }
-
-		public static void Show ()
-		{
-			if (ready)
-				Debug.Log ("Heyzap interstitial shown");
-			ready = false;
-		}
+		internal static readonly AdKind ad = new AdKind ("interstitial");
+		public static void Fetch () { ad.Fetch (); }
+		public static bool IsAvailable () { return ad.ready; }
+		public static void Show () { ad.Show (); }
 	}
 
 	public static class HZVideoAd
 	{
-		internal static bool stock;
-		static bool ready;
-		public static void Fetch () { ready |= stock; stock = false; }
-		public static bool IsAvailable () { return ready; }
-
-		public static void Show ()
-		{
-			if (ready)
-				Debug.Log ("Heyzap video shown");
-			ready = false;
-		}
+		internal static readonly AdKind ad = new AdKind ("video");
+		public static void Fetch () { ad.Fetch (); }
+		public static bool IsAvailable () { return ad.ready; }
+		public static void Show () { ad.Show (); }
 	}
 
 	public static class HZIncentivizedAd
