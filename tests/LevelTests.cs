@@ -149,6 +149,18 @@ public class LevelTests : Play
 	}
 
 	[Fact]
+	public void Job17_CrouchedSheKeepsToTheGroundAtCoverAndOnTheWay ()
+	{
+		// Level4 leaves her position free at cover; on Level2 she changes cover crouched.
+		Start ("Level4", "wait 2", "key C", "wait 3");
+		Assert.True (Girl.position.magnitude < 0.01f && Get<ChangetoMilitary> ("GirlModel").enabled);
+		Start ("Level2", "wait 2", "key C", "wait 1", "key Q", "wait 5");
+		Assert.True (Vector3.Distance (Girl.position, new Vector3 (8, 0, 0)) < 0.01f && Get<ChangetoMilitary> ("GirlModel").enabled);
+		Do ("key C");
+		Assert.True (Get<CapsuleCollider> ("GirlModel").enabled);
+	}
+
+	[Fact]
 	public void Job18_GrenadeChargesThrowsAndKillsGangstersInReach ()
 	{
 		// A half charge lands short of the nearer gangster, but within reach.

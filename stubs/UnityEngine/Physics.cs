@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (not Unity itself): rigidbodies, axis-aligned box colliders,
 // collision messages, raycasts (which meet a capsule as the upright capsule it is) and a
-// straight-line NavMeshAgent.
+// straight-line NavMeshAgent, which while enabled keeps its body from falling off the mesh.
 using System;
 using System.Collections.Generic;
 
@@ -175,7 +175,10 @@ namespace UnityEngine
 				Rigidbody body = go.GetComponent<Rigidbody> ();
 				if (body == null || body.isKinematic)
 					continue;
-				body.velocity = body.velocity + (body.useGravity ? gravity * dt : Vector3.zero) + body.force * (dt / body.mass);
+				// An enabled agent keeps its body on the navigation mesh: it does not fall.
+				NavMeshAgent agent = go.GetComponent<NavMeshAgent> ();
+				bool falls = body.useGravity && (agent == null || !agent.enabled);
+				body.velocity = body.velocity + (falls ? gravity * dt : Vector3.zero) + body.force * (dt / body.mass);
 				body.force = Vector3.zero;
 				if ((body.constraints & RigidbodyConstraints.FreezePosition) == RigidbodyConstraints.FreezePosition) {
 					// A frozen body keeps no speed.
