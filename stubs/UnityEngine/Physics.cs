@@ -164,21 +164,18 @@ namespace UnityEngine
 			if (dt <= 0)
 				return;
 			List<GameObject> live = Engine.Live ();
-			foreach (GameObject go in live) {
-				NavMeshAgent agent = go.GetComponent<NavMeshAgent> ();
-				if (agent != null && agent.enabled)
-					agent.Walk ();
-			}
 			List<Collider> colliders = Colliders (live);
 			var touching = new HashSet<(Collider, Collider)> ();
 			foreach (GameObject go in live) {
+				// An enabled agent walks its body and keeps it on the navigation mesh: it does not fall.
+				NavMeshAgent agent = go.GetComponent<NavMeshAgent> ();
+				bool onMesh = agent != null && agent.enabled;
+				if (onMesh)
+					agent.Walk ();
 				Rigidbody body = go.GetComponent<Rigidbody> ();
 				if (body == null || body.isKinematic)
 					continue;
-				// An enabled agent keeps its body on the navigation mesh: it does not fall.
-				NavMeshAgent agent = go.GetComponent<NavMeshAgent> ();
-				bool falls = body.useGravity && (agent == null || !agent.enabled);
-				body.velocity = body.velocity + (falls ? gravity * dt : Vector3.zero) + body.force * (dt / body.mass);
+				body.velocity = body.velocity + (body.useGravity && !onMesh ? gravity * dt : Vector3.zero) + body.force * (dt / body.mass);
 				body.force = Vector3.zero;
 				if ((body.constraints & RigidbodyConstraints.FreezePosition) == RigidbodyConstraints.FreezePosition) {
 					// A frozen body keeps no speed.
