@@ -40,9 +40,9 @@ public class AirStrikeRandom : MonoBehaviour {
 		// The list is refreshed every frame, so StartAttack targets whichever gangsters exist when
 		// it runs.
 		gangsters = GameObject.FindGameObjectsWithTag("Gangster");
-		// The J key and the on-screen button each need a stored count above zero, and each
-		// consumes one air strike.
-		if(PlayerPrefs.GetInt("AirStrikes") > 0 && Input.GetKeyDown (KeyCode.J)){
+		// The J key and the on-screen button each need a stored count above zero and a gangster
+		// to target, and each consumes one air strike.
+		if(PlayerPrefs.GetInt("AirStrikes") > 0 && gangsters.Length > 0 && Input.GetKeyDown (KeyCode.J)){
 			Debug.Log ("KeyCode J Pressed");
 			GameObject.Find("Camera").GetComponent<AudioSource>().PlayOneShot(airStrikeSound, 1f);
 			Invoke ("StartAttack",2f);
@@ -70,7 +70,7 @@ public class AirStrikeRandom : MonoBehaviour {
 		// The button sits at 40% of screen width and 90% of height, and is 6% by 7% of the screen
 		// in size.
 		if(GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.9f, Screen.width * 0.06f, Screen.height * 0.07f), string.Empty, guiSkin.customStyles [11])){
-			if(PlayerPrefs.GetInt("AirStrikes") > 0){
+			if(PlayerPrefs.GetInt("AirStrikes") > 0 && gangsters.Length > 0){
 				Debug.Log ("KeyCode J Pressed");
 				Invoke ("StartAttack",2f);
 				int randomgangster = Random.Range(0, gangsters.Length);

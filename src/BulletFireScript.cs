@@ -59,6 +59,7 @@ public class BulletFireScript : MonoBehaviour {
 	/// Use this for initialization.
 	/// </summary>
 	void Start () {
+		cameraShifter = GameObject.FindGameObjectWithTag("MafiaCamera");
 		// The int Random.Range gives 100 to 199, so the delay is 1.00 to 1.99 seconds. This one
 		// value is both the first delay and the repeat interval, which keeps enemies from firing
 		// in step.

@@ -341,7 +341,7 @@ public class ChangetoMilitary : MonoBehaviour
 					}
 
 					// checkBullet limits fire to at most one shot every 0.3 s, through ShootHim.
-					// It is cleared only when the ray hits a collider.
+					// It is cleared after each shot, whether or not the ray hits a collider.
 					if (checkBullet) {
 
 						Invoke ("ShootHim", 0.3f);
@@ -367,7 +367,6 @@ public class ChangetoMilitary : MonoBehaviour
 							reloadTime = true;
 						} else {
 
-							bulletFiring++;
 							bulletNumber = 30 - bulletFiring;
 						}
 
@@ -388,8 +387,9 @@ public class ChangetoMilitary : MonoBehaviour
 							}
 					
 							gun.Fire ();
-							checkBullet = false;
 						}
+
+						checkBullet = false;
 					}
 				}
 			} else {

@@ -49,7 +49,7 @@ public class EnemeyAI : MonoBehaviour {
 		randomAnimations = Random.Range(10, 20);
 
 		// 0 uses StartAttack and Death, 1 uses StartAttack2 and Death2.
-		if (randomPoints < 15) {
+		if (randomAnimations < 15) {
 			randomAnimations = 0;
 		} else {
 			randomAnimations = 1;		
@@ -69,7 +69,7 @@ public class EnemeyAI : MonoBehaviour {
 		// Rolled as 300 to 999; Dead divides by 200, giving a 1.5 to 5 second respawn delay.
 		enemiesRecovery = Random.Range (300, 1000);
 
-		if (MenuManager.playerHealth <= 0) {
+		if (MenuManager.playerHealth <= 0 && !idlePlay) {
 			GetComponentInChildren<BulletFireScript>().enabled = false;
 				}
 
@@ -80,7 +80,7 @@ public class EnemeyAI : MonoBehaviour {
 				// Walks at 6 units per second until within distanceCheck, then freezes and faces
 				// mafia.
 				if (distance > distanceCheck) {
-						anim.SetBool("StartAttack", true);
+						anim.SetBool(randomAnimations == 0 ? "StartAttack" : "StartAttack2", true);
 						transform.Translate(0, 0, Time.smoothDeltaTime * 6);
 						transform.LookAt(attackPoints[0].position);
 
@@ -118,6 +118,7 @@ public class EnemeyAI : MonoBehaviour {
 	}
 
 	public void Dead () {
+		idlePlay = true;
 		enemiesRecovery = enemiesRecovery / 200;
 		gun.GetComponent<BulletFireScript> ().enabled = false;
 		// Unparented first so the gun drops under its own physics.

@@ -31,11 +31,13 @@ public class MovePlayer : MonoBehaviour
         {
             // Turning only happens when W is not held, because the branches are exclusive.
             transform.Rotate(0, -(Time.smoothDeltaTime * 25), 0);
+            anim.SetFloat("Speed", -1f);
         }
         else if (Input.GetKey(KeyCode.D))
         {
 
             transform.Rotate(0, Time.smoothDeltaTime * 25, 0);
+            anim.SetFloat("Speed", -1f);
         }
         else
         {

@@ -52,7 +52,7 @@ public class currentmenuarray : MonoBehaviour {
 		Debug.Log (current);
 
 		// A LevelStatus of 1 or less moves two menus ahead; otherwise current stays the same.
-		if(current<4)
+		if(current<size-2)
 		{
 			currentmenu.isOpen = false;
 			if(PlayerPrefs.GetInt("LevelStatus") <= 1)

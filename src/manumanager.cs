@@ -25,9 +25,6 @@ public class manumanager : MonoBehaviour {
 		Application.LoadLevel (1);
 	}
 
-	/// <summary>
-	/// Current_menu is not reassigned here, so it always closes the same menu.
-	/// </summary>
 	public void switchmenu(Menu menu)
 	{
 		if (Current_menu != null) {
@@ -37,6 +34,7 @@ public class manumanager : MonoBehaviour {
 		}
 
 		menu.isOpen = true;
+		Current_menu = menu;
        
 
 

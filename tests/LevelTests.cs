@@ -122,8 +122,11 @@ public class LevelTests : Play
 		HealthBar target = Gangsters [0].GetComponentInChildren<HealthBar> ();
 		bool shell = false, reload = false;
 		Aim ();
-		for (int i = 0; i < 80; i++) {
+		// A shot 0.3 s apart takes one round of thirty.
+		for (int i = 0; i < 110; i++) {
+			float before = ChangetoMilitary.bulletNumber;
 			Do ("wait 0.1");
+			Assert.True (before - ChangetoMilitary.bulletNumber <= 1);
 			shell |= Obj ("Shell(Clone)") != null;
 			reload |= Get<Animator> ("GirlModel").GetBool ("Reload") && Obj ("ReloadClip").activeSelf;
 			if (i == 8)
@@ -190,6 +193,10 @@ public class LevelTests : Play
 		Engine.Frame ();
 		Assert.Equal (1, Get<Animator> ("GirlModel").GetFloat ("Speed"));
 		Input.held.Clear ();
+		Input.held.Add (KeyCode.D);
+		Engine.Frame ();
+		Assert.Equal (-1, Get<Animator> ("GirlModel").GetFloat ("Speed"));
+		Input.held.Clear ();
 		Do ("hold D 1");
 		Assert.Equal (-1, Get<Animator> ("GirlModel").GetFloat ("Speed"));
 		Assert.True (Girl.forward.x > 0.3f);
@@ -238,6 +245,15 @@ public class LevelTests : Play
 		}
 		// The two placed at the start, then five spawned.
 		Assert.Equal (7, seen.Count);
+		// One killed on its way stops where it fell.
+		Start ("Level1", "wait 0.5");
+		Get<InstantiateEnemies> ("Instantiate").InstantiateCharacters ();
+		Do ("wait 0.3");
+		GameObject walker = Gangsters.First (g => g.transform.position.z > 18);
+		KillGangsters ();
+		Vector3 fell = walker.transform.position;
+		Do ("wait 1");
+		Assert.Equal (fell.z, walker.transform.position.z, 2);
 	}
 
 	[Fact]

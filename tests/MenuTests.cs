@@ -49,6 +49,8 @@ public class MenuTests : Play
 		Do ("click Canvas switchmenu SettingsPanel");
 		Assert.False (Open ("MainPanel"));
 		Assert.True (Open ("SettingsPanel"));
+		Do ("click Canvas switchmenu MainPanel");
+		Assert.False (Open ("SettingsPanel"));
 		Do ("click Canvas showothermenu SoundPanel");
 		Assert.False (Open ("SoundPanel"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("Sound"));
@@ -91,6 +93,8 @@ public class MenuTests : Play
 		Do ("click LevelCarousel showMenuLeft");
 		Assert.True (Open ("LevelPage4"));
 		Assert.False (Open ("LevelPage5"));
+		Do ("click LevelCarousel showmenu");
+		Assert.True (Open ("LevelPage4"));
 	}
 
 	[Fact]
