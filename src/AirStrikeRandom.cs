@@ -59,8 +59,8 @@ public class AirStrikeRandom : MonoBehaviour {
 		// Both bombs drop over the same gangster, one 60 up and 10 ahead, the other 40 up and 20
 		// behind.
 		int randomgangster = Random.Range(0, gangsters.Length);
-		GameObject tempBullet =  (GameObject) Instantiate (bomb, gangsters[randomgangster].transform.position + new Vector3(0f, 60f, 10f), gangsters[randomgangster].transform.rotation);
-		GameObject nearbyBullet =  (GameObject) Instantiate (bomb, gangsters[randomgangster].transform.position + new Vector3(0f, 40f, -20f), gangsters[randomgangster].transform.rotation);
+		Instantiate (bomb, gangsters[randomgangster].transform.position + new Vector3(0f, 60f, 10f), gangsters[randomgangster].transform.rotation);
+		Instantiate (bomb, gangsters[randomgangster].transform.position + new Vector3(0f, 40f, -20f), gangsters[randomgangster].transform.rotation);
 	}
 
 	/// <summary>

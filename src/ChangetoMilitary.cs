@@ -157,7 +157,7 @@ public class ChangetoMilitary : MonoBehaviour
 	private void BlowIt ()
 	{
 
-		GameObject grenadeBlowanim = Instantiate (grenadeBlow, greandeLaunch.transform.position, greandeLaunch.transform.rotation) as GameObject;
+		Instantiate (grenadeBlow, greandeLaunch.transform.position, greandeLaunch.transform.rotation);
 	}
 
 	private void StartFiring ()
@@ -376,7 +376,7 @@ public class ChangetoMilitary : MonoBehaviour
 
 							Debug.Log (hit.collider.name);
 
-							if (hit.collider.tag == ("Gangster")) {
+							if (hit.collider.tag == "Gangster") {
 
 								// A gangster whose HealthBar has stopHitting set takes no more
 								// damage.

@@ -118,12 +118,9 @@ public class DB : MonoBehaviour {
 		// Analyze the data returned from server
 		if (www.error == null)
 		{
-			string dataString = string.Empty;
-			dataString = www.text;
-			string[] splitDataString = null;
 			// The reply needs at least five comma-separated fields, and fields past the fifth are
 			// ignored. Values are stored as strings and parsed later with int.Parse.
-			splitDataString = dataString.Split(',');
+			string[] splitDataString = www.text.Split(',');
 			PlayerPrefs.SetString("onLoad", splitDataString[onLoadPlace]);
 			PlayerPrefs.SetString("onPause", splitDataString[onPausePlace]);
 			PlayerPrefs.SetString("onGameOver", splitDataString[onGameOverPlace]);

@@ -85,8 +85,7 @@ public class MenuManager : MonoBehaviour {
 			// Dividing by 214 turns 30 bullets into 0.14 of the screen width, the starting value
 			// set in Start. The strip only updates while ChangetoMilitary is enabled, so it holds
 			// still while paused.
-			float a = ChangetoMilitary.bulletNumber;
-			bulletFloat =(a)/214f;
+			bulletFloat =ChangetoMilitary.bulletNumber/214f;
 		}
 	}
 		
