@@ -22,7 +22,7 @@ public class ChangetoMilitary : MonoBehaviour
 	private bool crouch;
 	private GameObject grenade;
 	public GameObject grenadeBlow;
-	private GameObject greandeLaunch;
+	private GameObject grenadeLaunch;
 	public Texture grenadeTex;
 	public Texture grenadeBG;
 	public Texture grenadeBar;
@@ -145,19 +145,19 @@ public class ChangetoMilitary : MonoBehaviour
 	{
 
 		grenade.SetActive (false);
-		greandeLaunch = Instantiate (grenade2, grenade.transform.position, transform.rotation) as GameObject;
-		greandeLaunch.GetComponent<Rigidbody> ().AddForce (transform.forward * speedGrenade);
-		// BlowIt reads greandeLaunch, which is destroyed at the same 1.5 s mark. Changing either
+		grenadeLaunch = Instantiate (grenade2, grenade.transform.position, transform.rotation) as GameObject;
+		grenadeLaunch.GetComponent<Rigidbody> ().AddForce (transform.forward * speedGrenade);
+		// BlowIt reads grenadeLaunch, which is destroyed at the same 1.5 s mark. Changing either
 		// delay changes whether the explosion spawns from a live object.
 		Invoke ("BlowIt", 1.5f);
-		Destroy (greandeLaunch, 1.5f);
+		Destroy (grenadeLaunch, 1.5f);
 		speedGrenade = 500f;
 	}
 
 	private void BlowIt ()
 	{
 
-		Instantiate (grenadeBlow, greandeLaunch.transform.position, greandeLaunch.transform.rotation);
+		Instantiate (grenadeBlow, grenadeLaunch.transform.position, grenadeLaunch.transform.rotation);
 	}
 
 	private void StartFiring ()

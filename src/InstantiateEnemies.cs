@@ -123,9 +123,9 @@ public class InstantiateEnemies : MonoBehaviour {
 			{
 				randomPoints =1;
 			}
-			GameObject goa= Instantiate(enemiesIns[counter],instPoints[randomPoints].position,instPoints[randomPoints].rotation)as GameObject;
+			GameObject enemy= Instantiate(enemiesIns[counter],instPoints[randomPoints].position,instPoints[randomPoints].rotation)as GameObject;
 			
-			goa.GetComponent<EnemeyAI>().InstantiatedPoints(enemyPoints[counterPoints]);
+			enemy.GetComponent<EnemeyAI>().InstantiatedPoints(enemyPoints[counterPoints]);
 			counter++;
 			// This wrap keeps enemiesIns indexed 0..3 only, so the fifth spawn reuses prefab 0.
 			if (counter >=4)

@@ -13,7 +13,7 @@ public class MenuManager : MonoBehaviour {
 	public Texture pauseTex;
 	public Texture gameOverTex;
 	public Texture levelClearedTex;
-	private ChangetoMilitary changeMilitarty;
+	private ChangetoMilitary changetoMilitary;
 	private MovingPlayer movingPlayer;
 	public Texture healthbarBG;
 	public Texture healthBar;
@@ -73,14 +73,14 @@ public class MenuManager : MonoBehaviour {
 		Time.timeScale =1;
 		PlayerPrefs.SetInt("OneTime",1);
 		PlayerPrefs.Save();
-		changeMilitarty=FindObjectOfType(typeof(ChangetoMilitary)) as ChangetoMilitary;
+		changetoMilitary=FindObjectOfType(typeof(ChangetoMilitary)) as ChangetoMilitary;
 		movingPlayer=FindObjectOfType(typeof(MovingPlayer)) as MovingPlayer;
 	}
 	void Update ()
 	{
 		// 1000 health / 8264 ≈ 0.121, which matches the width of the blue bar drawn behind it.
 		healthFloat=playerHealth/8264f;
-		if(changeMilitarty.enabled)
+		if(changetoMilitary.enabled)
 		{
 			// Dividing by 214 turns 30 bullets into 0.14 of the screen width, the starting value
 			// set in Start. The strip only updates while ChangetoMilitary is enabled, so it holds
@@ -123,7 +123,7 @@ public class MenuManager : MonoBehaviour {
 		if(pause)
 		{
 			movingPlayer.enabled=false;
-			changeMilitarty.enabled = false;
+			changetoMilitary.enabled = false;
 			if(Application.loadedLevelName =="Level5")
 			{
 				airStrikeRandom.enabled=false;
@@ -142,7 +142,7 @@ public class MenuManager : MonoBehaviour {
 				pauseAd=true;
 				pause =false;
 				movingPlayer.enabled=true;
-				changeMilitarty.enabled = true;
+				changetoMilitary.enabled = true;
 				Time.timeScale =1;
 			}
 			if(GUI.Button(new Rect(Screen.width*0.38f,Screen.height*0.76f,Screen.width*0.23f,Screen.height*0.15f),string.Empty,guiSkin.customStyles[6]))
@@ -170,7 +170,7 @@ public class MenuManager : MonoBehaviour {
 				levelClearAd=false;
 			}
 			movingPlayer.enabled=false;
-			changeMilitarty.enabled = false;
+			changetoMilitary.enabled = false;
 			if(Application.loadedLevelName =="Level5")
 			{
 				airStrikeRandom.enabled=false;
@@ -230,7 +230,7 @@ public class MenuManager : MonoBehaviour {
 				gameOverAd=false;
 			}
 			movingPlayer.enabled=false;
-			changeMilitarty.enabled = false;
+			changetoMilitary.enabled = false;
 			if(Application.loadedLevelName =="Level5")
 			{
 				airStrikeRandom.enabled=false;
