@@ -38,7 +38,6 @@ public class MenuManager : MonoBehaviour {
 	public static bool gameOver;
 	[HideInInspector]
 	public static float playerHealth;
-	[HideInInspector]
 
 	void Start () {
 		if(Application.loadedLevelName =="Level5")

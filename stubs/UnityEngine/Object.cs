@@ -265,7 +265,7 @@ namespace UnityEngine
 		public Vector3 InverseTransformPoint (Vector3 point) { return Quaternion.Inverse (rotation) * (point - position); }
 	}
 
-	[AttributeUsage (AttributeTargets.All)]
+	[AttributeUsage (AttributeTargets.Field)]
 	public class HideInInspector : Attribute
 	{
 	}
